@@ -1,0 +1,67 @@
+using UnityEngine;
+
+public class PlatformRightLeftMotion : MonoBehaviour {
+
+	float MaxX;
+	float MinX;
+	public float moveSpeed;
+	public float MarginXRight;
+	public float MarginXLeft;
+	Vector3 movement;
+	float TargetX;
+	float MoveX;
+
+
+
+	// Use this for initialization
+	void Start () {
+	
+		//we get the max X limit the platform has
+		MaxX= transform.position.x + MarginXRight;
+		
+		//we get the min X limit the platform has
+		MinX= transform.position.x - MarginXLeft;
+
+		//this variable is to compare with the MaxX and the MinX values
+		TargetX = transform.position.x;
+
+		//in the beginning it moves to the left
+		MoveX = -1F;
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	//we update this method physically so the press works better
+	void FixedUpdate()
+	{
+
+		//we assign the TargetX value the current position
+		TargetX = transform.position.x;
+
+		//if TargetX is lower than or equal to MinX + 1 it means it has reached the left limit and has to change direction
+		if(TargetX <= MinX + 1)
+			MoveX = 1F;
+		
+		//if TargetX is greater than or equal to MaxX - 1 it means it has reached the right limit and has to change direction
+		if(TargetX >= MaxX - 1)
+			MoveX = -1F;
+
+		//update the position
+		UpdateMovement ();
+		
+	}
+	
+	void UpdateMovement () 
+	{
+		movement = new Vector3(MoveX, 0F, 0F);
+		
+		movement *= Time.deltaTime * moveSpeed;
+		
+		transform.position += movement;
+		
+	}
+}
