@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DreamPickup : MonoBehaviour {
+
+	public void PickMeUp () {
+		Score.score++;
+		SoundMusic.boolpickup = true;
+		Destroy (gameObject);
+	}
+}

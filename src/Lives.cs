@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Lives : MonoBehaviour {
+
+	public static int KidLives;
+
+	void Awake () {
+		KidLives = PlayerPrefs.GetInt ("KidLives");
+	}
+}
