@@ -70,19 +70,25 @@ public static class Program
 		string s = Application.loadedLevelName;
 		var kid = GameObject.FindGameObjectWithTag ("Player");
 		if (kid != null)
-			s += string.Format (" kid=({0:0.00},{1:0.00}) alive={2} grounded={3}", kid.transform.position.x, kid.transform.position.y, PlayerControl.Alive, PlayerControl.grounded);
+			s += " kid=" + At (kid) + " alive=" + PlayerControl.Alive + " grounded=" + PlayerControl.grounded;
 		s += " lives=" + Lives.KidLives;
-		var music = Engine.objects.Select (o => o.GetComponent<AudioSource> ()).FirstOrDefault (a => a != null);
-		if (music != null)
-			s += " music=" + music.volume + (music.mute ? " muted" : "");
-		foreach (var text in Engine.objects.Select (o => o.GetComponent<Text> ()).Where (t => t != null))
-			s += " [" + text.text + "]";
+		foreach (var o in Engine.objects) {
+			if (o.tag == "MainCamera" || o.tag == "Enemy" || o.tag == "ground" && o.name != "Ground" || o.GetComponent<GUITexture> () != null && o.activeInHierarchy)
+				s += " " + o.name + "=" + At (o);
+			var music = o.GetComponent<AudioSource> ();
+			if (music != null)
+				s += " music=" + music.volume + (music.mute ? " muted" : "");
+			if (o.GetComponent<Text> () != null)
+				s += " [" + o.GetComponent<Text> ().text + "]";
+		}
 		s += " sounds=" + string.Join (",", Engine.played.Select (c => c.name));
 		Engine.played.Clear ();
 		foreach (var key in new[] { "KidLives", "TotalPoints", "TotalTime" })
 			s += " " + key + "=" + PlayerPrefs.GetInt (key);
 		return s;
 	}
+
+	static string At (GameObject o) => string.Format ("({0:0.00},{1:0.00})", o.transform.position.x, o.transform.position.y);
 
 	static GameObject Make (string name, string tag = "Untagged", float x = 0, float y = 0, float width = 0, float height = 0)
 	{

@@ -147,7 +147,7 @@ public class GameTests
 		NewLevel ();
 		TakeBothDreams ();
 		Assert.Equal (2, PlayerPrefs.GetInt ("TotalPoints"));
-		Assert.Equal (Text ("Timer"), "Time: " + PlayerPrefs.GetInt ("TotalTime"));
+		Assert.Equal ("Time: " + PlayerPrefs.GetInt ("TotalTime"), Text ("Timer"));
 		Frames (90);
 		Assert.Equal ("Level", Application.loadedLevelName);
 		Frames (12);
