@@ -27,7 +27,7 @@ public static class Program
 			("Credits", () => Make ("Credits").AddComponent<Credits> ().mainSkin = new GUISkin ()),
 			("Game Over", () => Make ("Game Over").AddComponent<GameOver> ().mainSkin = new GUISkin ()),
 		};
-		Engine.Start (Array.FindIndex (Engine.scenes, s => s.name == scene));
+		Engine.Start (Engine.Scene (scene));
 	}
 
 	static void Command (string line)
@@ -49,7 +49,7 @@ public static class Program
 				Input.keys.Add (Enum.Parse<KeyCode> (words[1]));
 				break;
 			case "load":
-				int scene = Array.FindIndex (Engine.scenes, s => s.name == line.Trim ().Substring (5));
+				int scene = Engine.Scene (line.Trim ().Substring (5));
 				Engine.Load (scene < 0 ? throw new ArgumentException ("no such scene") : scene);
 				break;
 			case "frames":
@@ -78,8 +78,9 @@ public static class Program
 			var music = o.GetComponent<AudioSource> ();
 			if (music != null)
 				s += " music=" + music.volume + (music.mute ? " muted" : "");
-			if (o.GetComponent<Text> () != null)
-				s += " [" + o.GetComponent<Text> ().text + "]";
+			var text = o.GetComponent<Text> ();
+			if (text != null)
+				s += " [" + text.text + "]";
 		}
 		s += " sounds=" + string.Join (",", Engine.played.Select (c => c.name));
 		Engine.played.Clear ();

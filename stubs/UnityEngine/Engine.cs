@@ -19,6 +19,8 @@ namespace UnityEngine
 		internal static int next = -1;
 		static List<(MonoBehaviour b, IEnumerator it, float at)> coroutines = new List<(MonoBehaviour, IEnumerator, float)> ();
 
+		public static int Scene (string name) => Array.FindIndex (scenes, s => s.name == name);
+
 		// A new run of the game: nothing kept from before, empty preferences, no input.
 		public static void Start (int scene)
 		{
@@ -108,7 +110,7 @@ namespace UnityEngine
 
 		public static void LoadLevel (int index) { Engine.next = index; }
 
-		public static void LoadLevel (string name) { Engine.next = Array.FindIndex (Engine.scenes, s => s.name == name); }
+		public static void LoadLevel (string name) { Engine.next = Engine.Scene (name); }
 
 		public static void Quit () { Engine.quit = true; }
 	}
