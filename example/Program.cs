@@ -122,7 +122,8 @@ public static class Program
 		sound.Ouch = new AudioClip { name = "ouch" };
 	}
 
-	// The kid stands on the ground at x 0, a dream on each side; the enemies start some seconds away.
+	// The kid stands on the ground at x 0, a dream on each side; the enemies start some seconds away
+	// and wake before the kid.
 	static void Level ()
 	{
 		var camera = Make ("Main Camera", "MainCamera");
@@ -130,6 +131,15 @@ public static class Program
 		camera.AddComponent<Camera> ();
 		camera.AddComponent<CameraFollow> ();
 		Ground ("Ground", 0, -1, 24, 1);
+
+		var monster1 = Make ("Monster1", "Enemy", -10, 8, 1, 1);
+		monster1.AddComponent<Rigidbody2D> ().gravityScale = 0;
+		monster1.AddComponent<Animator> ();
+		monster1.AddComponent<Monster1Motion> ().moveSpeed = 1;
+		Make ("Monster2", "Enemy", 10, 8, 1, 1).AddComponent<Monster2Motion> ().moveSpeed = 1;
+		var matriuska = Make ("SmallMatriuska", "Enemy", 30, 15, 1, 1);
+		matriuska.AddComponent<SpriteRenderer> ();
+		matriuska.AddComponent<SmallMatriuskaMotion> ().moveSpeed = 2;
 
 		var kid = Make ("Kid", "Player", 0, 0, 1, 1);
 		kid.AddComponent<Rigidbody2D> ().mass = 3;
@@ -157,15 +167,6 @@ public static class Program
 			dream.GetComponent<BoxCollider2D> ().isTrigger = true;
 			dream.AddComponent<DreamPickup> ();
 		}
-
-		var monster1 = Make ("Monster1", "Enemy", -10, 8, 1, 1);
-		monster1.AddComponent<Rigidbody2D> ().gravityScale = 0;
-		monster1.AddComponent<Animator> ();
-		monster1.AddComponent<Monster1Motion> ().moveSpeed = 1;
-		Make ("Monster2", "Enemy", 10, 8, 1, 1).AddComponent<Monster2Motion> ().moveSpeed = 1;
-		var matriuska = Make ("SmallMatriuska", "Enemy", 30, 15, 1, 1);
-		matriuska.AddComponent<SpriteRenderer> ();
-		matriuska.AddComponent<SmallMatriuskaMotion> ().moveSpeed = 2;
 
 		Ground ("Circular", -6, 4, 3, 0.5f).AddComponent<PlatformCircularMotion> ().speed = 1;
 		var rightLeft = Ground ("RightLeft", 6, 3, 3, 0.5f).AddComponent<PlatformRightLeftMotion> ();

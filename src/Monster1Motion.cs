@@ -11,15 +11,15 @@ public class Monster1Motion : MonoBehaviour {
 	Animator anim;
 	void Awake(){
 
-		if (PlayerControl.Alive == true) {
-			Target = GameObject.FindGameObjectWithTag ("Player").transform;
-		}
 		anim = GetComponent<Animator> ();
 
 	}
 
 	void Start () {
 
+		if (PlayerControl.Alive == true) {
+			Target = GameObject.FindGameObjectWithTag ("Player").transform;
+		}
 	}
 
 	void Update () {

@@ -9,6 +9,10 @@ public class SmallMatriuskaMotion : MonoBehaviour {
 
 	void Awake(){
 		
+	}
+	
+	void Start () {
+		
 		if (PlayerControl.Alive == true) {
 			Target = GameObject.FindGameObjectWithTag("Player").transform;
 			currentPosition = this.transform.position;
@@ -17,12 +21,6 @@ public class SmallMatriuskaMotion : MonoBehaviour {
 			moveDirection.Normalize();//normalize the vector
 		}
 
-	}
-	
-	void Start () {
-		
-		
-		
 	}
 	
 	void Update () {
