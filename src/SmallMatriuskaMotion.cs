@@ -30,7 +30,7 @@ public class SmallMatriuskaMotion : MonoBehaviour {
 
 		if (PlayerControl.Alive == true) {
 
-			if(moveDirection.x > 0.8f || moveDirection.y > 0.8f )
+			if(Mathf.Abs(moveDirection.x) > 0.8f || Mathf.Abs(moveDirection.y) > 0.8f )
 			{
 				moveDirection = Target.transform.position - currentPosition;
 			}

@@ -216,6 +216,15 @@ public class GameTests
 			for (int i = 0; i < enemies.Length; i++)
 				Assert.True (Distance (At (enemies[i]), At ("Kid")) < before[i] - 0.5f, enemies[i]);
 		}
+
+		// Heading left and down, the matriuska turns toward where the kid has run.
+		Drag (100, 0);
+		Frames (30);
+		Release ();
+		var from = At ("SmallMatriuska");
+		Frames (1);
+		Vector3 step = At ("SmallMatriuska") - from, toKid = At ("Kid") - from;
+		Assert.Equal (0, (step.x * toKid.y - step.y * toKid.x) / Distance (step, new Vector3 ()) / Distance (toKid, new Vector3 ()), 2);
 	}
 
 	[Fact]
