@@ -8,7 +8,7 @@ public class PlatformRightLeftMotion : MonoBehaviour {
 	public float MarginXRight;
 	public float MarginXLeft;
 	Vector3 movement;
-	float TargetX;
+	float CurrentX;
 	float MoveX;
 
 
@@ -23,7 +23,7 @@ public class PlatformRightLeftMotion : MonoBehaviour {
 		MinX= transform.position.x - MarginXLeft;
 
 		//this variable is to compare with the MaxX and the MinX values
-		TargetX = transform.position.x;
+		CurrentX = transform.position.x;
 
 		//in the beginning it moves to the left
 		MoveX = -1F;
@@ -39,15 +39,15 @@ public class PlatformRightLeftMotion : MonoBehaviour {
 	void FixedUpdate()
 	{
 
-		//we assign the TargetX value the current position
-		TargetX = transform.position.x;
+		//we assign the CurrentX value the current position
+		CurrentX = transform.position.x;
 
-		//if TargetX is lower than or equal to MinX + 1 it means it has reached the left limit and has to change direction
-		if(TargetX <= MinX + 1)
+		//if CurrentX is lower than or equal to MinX + 1 it means it has reached the left limit and has to change direction
+		if(CurrentX <= MinX + 1)
 			MoveX = 1F;
 		
-		//if TargetX is greater than or equal to MaxX - 1 it means it has reached the right limit and has to change direction
-		if(TargetX >= MaxX - 1)
+		//if CurrentX is greater than or equal to MaxX - 1 it means it has reached the right limit and has to change direction
+		if(CurrentX >= MaxX - 1)
 			MoveX = -1F;
 
 		//update the position

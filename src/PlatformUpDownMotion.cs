@@ -8,7 +8,7 @@ public class PlatformUpDownMotion : MonoBehaviour {
 	public float MarginYUp;
 	public float MarginYDown;
 	Vector3 movement;
-	float TargetY;
+	float CurrentY;
 	float MoveY;
 	
 	
@@ -23,7 +23,7 @@ public class PlatformUpDownMotion : MonoBehaviour {
 		MinY= transform.position.y - MarginYDown;
 		
 		//this variable is to compare with the MaxY and the MinY values
-		TargetY = transform.position.y;
+		CurrentY = transform.position.y;
 		
 		//in the beginning it moves down
 		MoveY = -1F;
@@ -39,15 +39,15 @@ public class PlatformUpDownMotion : MonoBehaviour {
 	void FixedUpdate()
 	{
 		
-		//we assign the TargetY value the current position
-		TargetY = transform.position.y;
+		//we assign the CurrentY value the current position
+		CurrentY = transform.position.y;
 		
-		//if TargetY is lower than MinY + 1 it means it has reached the down limit and has to change direction
-		if(TargetY <= MinY + 1)
+		//if CurrentY is lower than MinY + 1 it means it has reached the down limit and has to change direction
+		if(CurrentY <= MinY + 1)
 			MoveY = 1F;
 		
-		//if TargetY is greater than MaxY - 1 it means it has reached the up limit and has to change direction
-		if(TargetY >= MaxY - 1)
+		//if CurrentY is greater than MaxY - 1 it means it has reached the up limit and has to change direction
+		if(CurrentY >= MaxY - 1)
 			MoveY = -1F;
 
 		//update the position
