@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SoundMusic : MonoBehaviour {
 
-	public static bool OnnOff;
+	public static bool SoundOn;
 	public static bool boolpickup;
 	public static bool booljump;
 	public static bool boolmatriuska;
@@ -15,7 +15,7 @@ public class SoundMusic : MonoBehaviour {
 	public AudioClip Ouch;
 	
 	void Awake () {
-		OnnOff = true;
+		SoundOn = true;
 		boolpickup = false;
 		booljump = false;
 		boolmatriuska = false;
@@ -39,15 +39,15 @@ public class SoundMusic : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Mute") == 1) {
 			
 			Music.mute = true;
-			OnnOff = false;
+			SoundOn = false;
 		} else {
 			
 			Music.mute=false;
-			OnnOff = true;
+			SoundOn = true;
 			
 		}
 		
-		if (OnnOff == true) {
+		if (SoundOn == true) {
 			
 			
 			
