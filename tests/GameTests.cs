@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The game's jobs, played through the example host's scenes on the Unity stand-in.
+// The game's features, played through the example host's scenes on the Unity stand-in.
 public class GameTests
 {
 	static void Frames (int n)
