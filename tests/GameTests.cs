@@ -207,15 +207,19 @@ public class GameTests
 		NewLevel ();
 		var kid = Find ("Kid");
 		var enemies = new[] { "Monster1", "Monster2", "SmallMatriuska" };
-		for (int load = 0; load < 2; load++) {
-			// The second time, on the level that reloads after the kid is hit and falls out.
-			for (int i = 0; load == 1 && i < 1500 && !(PlayerControl.Alive && Find ("Kid") != kid); i++)
-				Frames (1);
+		void AssertEnemiesCloseIn ()
+		{
 			var before = enemies.Select (e => Distance (At (e), At ("Kid"))).ToArray ();
 			Frames (50);
 			for (int i = 0; i < enemies.Length; i++)
 				Assert.True (Distance (At (enemies[i]), At ("Kid")) < before[i] - 0.5f, enemies[i]);
 		}
+		AssertEnemiesCloseIn ();
+
+		// On the level that reloads after the kid is hit and falls out.
+		for (int i = 0; i < 1500 && !(PlayerControl.Alive && Find ("Kid") != kid); i++)
+			Frames (1);
+		AssertEnemiesCloseIn ();
 
 		// Heading left and down, the matriuska turns toward where the kid has run.
 		Drag (100, 0);
